@@ -1,9 +1,9 @@
 /*
  * Holds one application's published version, taken from a meta tag on the vendor page, alongside
  * the version installed locally, and reports whether the installed one is older. The string
- * constructor passes the tag to fromMetaString, which fills name, version, verFile and fileList
- * through getArgument and parseFileList. readInstallVersion then reads the file named by verFile
- * to set install, and isOutOfDate compares both strings through versionNumber. ToString and
+ * constructor passes the tag to fromMetaString, which fills name, version, DownloadSize, verFile
+ * and fileList through getArgument and parseFileList. readInstallVersion then reads the file named
+ * by verFile to set install, and isOutOfDate compares both strings through versionNumber. ToString and
  * FromString write and read the object as a text line using the same field names.
  */
 using System;
@@ -141,12 +141,12 @@ namespace HtmlVersion {
 			// Without a directory or a verFile name nothing is read and the method returns false.
 			if (appdir != null && appdir.Length>0 && this.verFile.Length>0) {
 				try {
-					// Adds a backslash only when the directory lacks one, so "C:\App" and
+					// Adds a separator only when the directory lacks one, so "C:\App" and
 					// "C:\App\" give the same path.
-					if (appdir.EndsWith("\\")) {
+					if (appdir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) {
 						patchfil = new System.IO.FileInfo(appdir+this.verFile);
 					} else {
-						patchfil = new System.IO.FileInfo(appdir+"\\"+this.verFile);
+						patchfil = new System.IO.FileInfo(appdir+System.IO.Path.DirectorySeparatorChar+this.verFile);
 					}
 					ainst = new AppInstall(patchfil.FullName);
 					install = ainst.versionString;
@@ -168,6 +168,7 @@ namespace HtmlVersion {
 						ustr = metadata.Substring(i, j-i);
 						this.name = getArgument(ustr, "name");
 						this.version = getArgument(ustr, "version");
+						this.DownloadSize = getInteger64(getArgument(ustr, "size"));
 						this.verFile = getArgument(ustr, "verfile");
 						string filstr = getArgument(ustr, "filelist");
 						parseFileList(filstr);

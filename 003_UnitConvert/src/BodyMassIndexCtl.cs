@@ -248,7 +248,7 @@ namespace UnitConvert {
 			//*********
 			// textboxes
 			//*********
-			meterHeightBox = new jComTextbox(jComTextboxFormat.NumPeriod);
+			meterHeightBox = new jComTextbox(jComTextboxFormat.Decimal);
 			meterHeightBox.Name = "MeterHeight";
 			meterHeightBox.ForeColor = comGraphics.textColor;
 			meterHeightBox.BackColor = comGraphics.panelColor;
@@ -264,7 +264,7 @@ namespace UnitConvert {
 			//
 			//	lbWeightBox
 			//
-			lbWeightBox = new jComTextbox(jComTextboxFormat.NumPeriod);
+			lbWeightBox = new jComTextbox(jComTextboxFormat.Decimal);
 			lbWeightBox.Name = "lbWeight";
 			lbWeightBox.ForeColor = comGraphics.textColor;
 			lbWeightBox.BackColor = comGraphics.panelColor;
@@ -280,7 +280,7 @@ namespace UnitConvert {
 			//
 			//	kgWeightBox
 			//
-			kgWeightBox = new jComTextbox(jComTextboxFormat.NumPeriod);
+			kgWeightBox = new jComTextbox(jComTextboxFormat.Decimal);
 			kgWeightBox.Name = "kgWeight";
 			kgWeightBox.ForeColor = comGraphics.textColor;
 			kgWeightBox.BackColor = comGraphics.panelColor;

@@ -222,7 +222,7 @@ namespace UnitConvert
 
     public void setInputAlphanumeric()
     {
-      textBox1.format = jComTextboxFormat.AlphaNumericStart;
+      textBox1.format = jComTextboxFormat.Alphanumeric;
     }
     
     /// <summary>
