@@ -6,7 +6,8 @@ namespace UnitConvert {
 
 	/// <summary>
 	/// One button of TabCtl's tab strip, 66 pixels wide so that seven sit side by side across the
-	/// control. The selected tab takes the panel color, the others the darker space color.
+	/// control, with the text sized down to fit. The selected tab takes the panel color, the others
+	/// the darker space color.
 	/// </summary>
 	public class TabCtlBut: Button {
 		private jVideolistGraphics comGraphics;
@@ -17,7 +18,10 @@ namespace UnitConvert {
 			this.Size = new Size(0x42, 0x18);
 			this.FlatStyle = FlatStyle.Flat;
 			this.FlatAppearance.BorderColor = comGraphics.spaceColor;
-			this.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			comGraphics.minPointSize = 6.0f;
+			comGraphics.maxPointSize = 9.0f;
+			comGraphics.resizeText(text, new Rectangle(0, 0, this.Size.Width - 12, this.Size.Height), 1);
+			this.Font = comGraphics.font;
 			this.ForeColor = comGraphics.textColor;
 			setSelected(false);
 		}
