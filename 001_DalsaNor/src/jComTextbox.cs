@@ -230,13 +230,13 @@ namespace DalsaNor
         }
 
         private void checkZipFormat(KeyPressEventArgs e) {
-            // Backspace is always allowed. Once the text is longer than 10 characters, every other
+            // Backspace is always allowed. Once the text holds 10 characters, every other
             // key is rejected. '-' is accepted only right after five characters, as in
             // "12345-6789", and every other non-digit is rejected.
             if (e.KeyChar == '\b')
                 return;
 
-            if (this.Text.Length > 10)
+            if (this.Text.Length >= 10)
                 e.Handled = true;
             else if (e.KeyChar == '-') {
                 if (this.Text.Length != 5)

@@ -49,6 +49,7 @@ namespace UnitConvert {
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing) timer.Dispose();
 			base.Dispose(disposing);
 		}
 

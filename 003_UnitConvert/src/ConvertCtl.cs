@@ -158,7 +158,8 @@ namespace UnitConvert
 
 		/// <summary>
 		/// Clears both text boxes before refilling the source list. A null array leaves the list
-		/// empty. defaultIndex is applied only when it is below lbls.Length.
+		/// empty. The last label, "Undefined", is left out, and defaultIndex is applied only when it
+		/// is a position in the list.
 		/// </summary>
 		public void setFromLabels(string[] lbls, int defaultIndex)
 		{
@@ -172,7 +173,7 @@ namespace UnitConvert
 				{
 					comboBox1.Items.Add(lbls[idx]);
 				}
-				if (lbls.Length > defaultIndex)
+				if (comboBox1.Items.Count > defaultIndex)
 				{
 					comboBox1.SelectedIndex = defaultIndex;
 				}
@@ -195,7 +196,7 @@ namespace UnitConvert
 				{
 					comboBox2.Items.Add(lbls[idx]);
 				}
-				if (lbls.Length > defaultIndex)
+				if (comboBox2.Items.Count > defaultIndex)
 				{
 					comboBox2.SelectedIndex = defaultIndex;
 				}

@@ -26,10 +26,10 @@ namespace UnitConvert
 			get
 			{
 				// For a decimal value the numeral is rebuilt from baseValue on each read, so it
-				// always reflects the current number.
+				// always reflects the current number; an invalid value reads as empty and stays invalid.
 				if (type == ValueType.Decimal_numeral)
 				{
-					romanNumeral = makeRomanNumeral(baseValue);
+					romanNumeral = fValid ? makeRomanNumeral(baseValue) : "";
 				}
 				return romanNumeral;
 			}
@@ -212,7 +212,8 @@ namespace UnitConvert
 			}
 			set
 			{
-				if (value != type)
+				// An invalid value keeps its type.
+				if (value != type && fValid)
 				{
 					if (value == ValueType.Roman_numeral)
 					{
@@ -220,7 +221,8 @@ namespace UnitConvert
 					}
 					else if (value == ValueType.Decimal_numeral) 
 					{
-						baseValue = makeDecimalNumerial(romanNumeral);
+						// Below one the numeral is the word nulla, which is not parsed.
+						baseValue = ((long)baseValue == 0) ? 0 : makeDecimalNumerial(romanNumeral);
 					}
 					// If the conversion marked the value invalid, the type stays as it was.
 					if (fValid)
@@ -291,10 +293,10 @@ namespace UnitConvert
 				if (allowedRomans)
 				{
 					// Roman input sets the type directly, because the numeral and its value are
-					// both already known here.
+					// both already known here. Spaces and tabs are dropped from the numeral.
 					type = indx;
-					romanNumeral = cval;
-					baseValue = makeDecimalNumerial(cval);
+					romanNumeral = cval.Replace(" ", "").Replace("\t", "");
+					baseValue = makeDecimalNumerial(romanNumeral);
 				}
 			}
 			else
@@ -323,12 +325,12 @@ namespace UnitConvert
 						if (type == ValueType.Decimal_numeral)
 						{
 							// The numeral is built from baseValue and not from dval, so the
-							// caller's argument is ignored for this type.
+							// caller's argument is ignored; a Roman object rebuilds it the same way.
 							romanNumeral = makeRomanNumeral(baseValue);
 							tempVal = baseValue;
 							type = ValueType.Roman_numeral;
 						}
-						else { tempVal = baseValue; }
+						else { romanNumeral = makeRomanNumeral(baseValue); tempVal = baseValue; }
 					}
 					break;
 

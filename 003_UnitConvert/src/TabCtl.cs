@@ -173,9 +173,9 @@ namespace UnitConvert {
 		// *******************  Event Handlers  *******************
 		private void TabCtl_Resize(object sender, EventArgs e) {
 			int butx = 0x01;
-			convert.Size = new Size(this.Size.Width, this.Size.Height);
-			about.Size = new Size(this.Size.Width, this.Size.Height);
-			bmiCtl.Size = new System.Drawing.Size(this.Size.Width, this.Size.Height);
+			convert.Size = new Size(this.Size.Width, this.Size.Height - ctlY);
+			about.Size = new Size(this.Size.Width, this.Size.Height - ctlY);
+			bmiCtl.Size = new System.Drawing.Size(this.Size.Width, this.Size.Height - ctlY);
 			// This must repeat the constructor's layout (start at 1, then add each width) so the
 			// buttons stay side by side with no gaps.
 			but1.Location = new Point(butx, butY);

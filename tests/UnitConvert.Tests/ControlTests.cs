@@ -29,7 +29,7 @@ public class ControlTests
     [TestCase(jComTextboxFormat.NumericOnly, "12a.3-", "123")]
     [TestCase(jComTextboxFormat.PhoneNumber, "(555) 123-4567x", "(555) 123-4567")]
     [TestCase(jComTextboxFormat.PhoneNumber, "(55) 1", "(551")]
-    [TestCase(jComTextboxFormat.ZipCode, "1234-5-6789012", "12345-67890")]
+    [TestCase(jComTextboxFormat.ZipCode, "1234-5-6789012", "12345-6789")]
     [TestCase(jComTextboxFormat.Decimal, "1.5kg", "1.5")]
     [TestCase(jComTextboxFormat.Alphanumeric, "MCM xiv 1.", "MCM xiv 1.")]
     public void EachFormatKeepsOnlyItsCharacters(jComTextboxFormat format, string typed, string kept)

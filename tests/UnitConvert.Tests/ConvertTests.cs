@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DalsaNor;
 using NUnit.Framework;
 using UnitConvert;
 using ValueType = UnitConvert.ValueType;
@@ -31,6 +32,7 @@ public class ConvertTests
     [TestCase("Volume", "1000", 36, 33, "1,000 Milliliter   =  1 Liter")]
     [TestCase("Roman Numeral", "MCMXCIV", 0, 1, "MCMXCIV Roman   =  1994 Decimal")]
     [TestCase("Roman Numeral", "1994", 1, 0, "1994 Decimal   =  MCMXCIV Roman")]
+    [TestCase("Roman Numeral", "12", 0, 1, "XII Roman   =  12 Decimal")]
     public void TabConvertsBothWays(string tab, string quantity, int from, int to, string result)
     {
         window.Tab(tab);
@@ -52,6 +54,29 @@ public class ConvertTests
         var bad = new RomanNumeral("1.2.3", ValueType.Decimal_numeral);
         Assert.AreEqual("", bad.getStringValue());
         Assert.AreEqual("Value is not valid", bad.note);
+        Assert.AreEqual("", bad.RomanNumeralString);
+        Assert.AreEqual("", bad.getStringValue());
+        Assert.AreEqual("", new RomanNumeral(bad, ValueType.Roman_numeral).getStringValue());
+    }
+
+    [Test]
+    public void ZeroTurnsRomanAndBack()
+    {
+        var zero = new RomanNumeral(0.0);
+        zero.Type = ValueType.Roman_numeral;
+        zero.Type = ValueType.Decimal_numeral;
+        Assert.AreEqual(ValueType.Decimal_numeral, zero.Type);
+        Assert.AreEqual("0", zero.getStringValue());
+    }
+
+    [Test]
+    public void LastListPositionAsDefaultIsSkipped()
+    {
+        var convert = (ConvertCtl)window.Panel<ConvertCtl>();
+        string[] names = new Temperature().typeNames;
+        convert.setFromLabels(names, names.Length - 1);
+        convert.setToLabels(names, names.Length - 1);
+        Assert.AreEqual(names.Length - 1, window.Find<jComComboBox>("comboBox2").Items.Count);
     }
 
     [Test]
