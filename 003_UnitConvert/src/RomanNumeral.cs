@@ -322,15 +322,11 @@ namespace UnitConvert
 			{
 				case ValueType.Roman_numeral:
 					{
-						if (type == ValueType.Decimal_numeral)
-						{
-							// The numeral is built from baseValue and not from dval, so the
-							// caller's argument is ignored; a Roman object rebuilds it the same way.
-							romanNumeral = makeRomanNumeral(baseValue);
-							tempVal = baseValue;
-							type = ValueType.Roman_numeral;
-						}
-						else { romanNumeral = makeRomanNumeral(baseValue); tempVal = baseValue; }
+						// The numeral is built from baseValue and not from dval, so the
+						// caller's argument is ignored, whichever type the object had.
+						romanNumeral = makeRomanNumeral(baseValue);
+						tempVal = baseValue;
+						type = ValueType.Roman_numeral;
 					}
 					break;
 
