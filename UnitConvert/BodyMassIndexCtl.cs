@@ -77,7 +77,7 @@ namespace UnitConvert {
 			this.label3.Location = new System.Drawing.Point(16, 48);
 			this.label3.Name = "label3";
 			this.label3.Size = new System.Drawing.Size(42, 15);
-			this.label3.TabIndex = 0x6f;
+			this.label3.TabIndex = 111;
 			this.label3.Text = "Height";
 			// 
 			// numericUpDown1
@@ -96,7 +96,7 @@ namespace UnitConvert {
 			this.label1.Location = new System.Drawing.Point(61, 28);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(29, 15);
-			this.label1.TabIndex = 0x71;
+			this.label1.TabIndex = 113;
 			this.label1.Text = "Feet";
 			// 
 			// numericUpDown2
@@ -115,7 +115,7 @@ namespace UnitConvert {
 			this.label2.Location = new System.Drawing.Point(109, 28);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(43, 15);
-			this.label2.TabIndex = 0x73;
+			this.label2.TabIndex = 115;
 			this.label2.Text = "Inches";
 			// 
 			// label4
@@ -124,7 +124,7 @@ namespace UnitConvert {
 			this.label4.Location = new System.Drawing.Point(200, 28);
 			this.label4.Name = "label4";
 			this.label4.Size = new System.Drawing.Size(45, 15);
-			this.label4.TabIndex = 0x75;
+			this.label4.TabIndex = 117;
 			this.label4.Text = "Meters";
 			// 
 			// label5
@@ -133,7 +133,7 @@ namespace UnitConvert {
 			this.label5.Location = new System.Drawing.Point(12, 110);
 			this.label5.Name = "label5";
 			this.label5.Size = new System.Drawing.Size(46, 15);
-			this.label5.TabIndex = 0x77;
+			this.label5.TabIndex = 119;
 			this.label5.Text = "Weight";
 			// 
 			// label6
@@ -151,7 +151,7 @@ namespace UnitConvert {
 			this.label7.Location = new System.Drawing.Point(200, 89);
 			this.label7.Name = "label7";
 			this.label7.Size = new System.Drawing.Size(63, 15);
-			this.label7.TabIndex = 0x7a;
+			this.label7.TabIndex = 122;
 			this.label7.Text = "Kilograms";
 			// 
 			// label8
@@ -161,7 +161,7 @@ namespace UnitConvert {
 			this.label8.Location = new System.Drawing.Point(294, 61);
 			this.label8.Name = "label8";
 			this.label8.Size = new System.Drawing.Size(17, 19);
-			this.label8.TabIndex = 0x7b;
+			this.label8.TabIndex = 123;
 			this.label8.Text = "=";
 			// 
 			// bmiLabel
@@ -171,7 +171,7 @@ namespace UnitConvert {
 			this.bmiLabel.Location = new System.Drawing.Point(317, 61);
 			this.bmiLabel.Name = "bmiLabel";
 			this.bmiLabel.Size = new System.Drawing.Size(48, 19);
-			this.bmiLabel.TabIndex = 0x7c;
+			this.bmiLabel.TabIndex = 124;
 			this.bmiLabel.Text = "= BMI";
 			// 
 			// categoryLabel
@@ -181,7 +181,7 @@ namespace UnitConvert {
 			this.categoryLabel.Location = new System.Drawing.Point(317, 85);
 			this.categoryLabel.Name = "categoryLabel";
 			this.categoryLabel.Size = new System.Drawing.Size(65, 19);
-			this.categoryLabel.TabIndex = 0x7e;
+			this.categoryLabel.TabIndex = 126;
 			this.categoryLabel.Text = "category";
 			// 
 			// label9
@@ -190,7 +190,7 @@ namespace UnitConvert {
 			this.label9.Location = new System.Drawing.Point(319, 45);
 			this.label9.Name = "label9";
 			this.label9.Size = new System.Drawing.Size(29, 15);
-			this.label9.TabIndex = 0x7f;
+			this.label9.TabIndex = 127;
 			this.label9.Text = "BMI";
 			// 
 			// BodyMassIndexCtl
@@ -233,7 +233,7 @@ namespace UnitConvert {
 			comGraphics.minPointSize = 8.5f;
 			comGraphics.maxPointSize = 9.0f;
 			comGraphics.textFormatFlags = TextFormatFlags.VerticalCenter;
-			comGraphics.resizeText("label text line", new Rectangle(0x00, 0x00, this.Size.Width - 0x01, 0x14), 0x01);
+			comGraphics.resizeText("label text line", new Rectangle(0, 0, this.Size.Width - 1, 20), 1);
 			comGraphics.regenFont(comGraphics.font.Name, System.Drawing.FontStyle.Regular, 1);
 			escHandler = ehdlr;
 			// Zero height and weight make setBmiLabels show "Undefined" until something is
@@ -253,13 +253,13 @@ namespace UnitConvert {
 			meterHeightBox.Name = "MeterHeight";
 			meterHeightBox.ForeColor = comGraphics.textColor;
 			meterHeightBox.BackColor = comGraphics.panelColor;
-			meterHeightBox.Location = new Point(0xcb, 0x2e);
-			meterHeightBox.Size = new Size(0x47, 0x17);
+			meterHeightBox.Location = new Point(203, 46);
+			meterHeightBox.Size = new Size(71, 23);
 			meterHeightBox.BorderStyle = BorderStyle.None;
 			meterHeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.convertBut_ButtonPressEvent);
 			meterHeightBox.TextChanged += new EventHandler(this.meterHeightBox_TextChanged);
 			meterHeightBox.Leave += new EventHandler(this.textbox_Leave);
-			meterHeightBox.TabIndex = 0x72;
+			meterHeightBox.TabIndex = 114;
 			meterHeightBox.TabStop = true;
 			this.Controls.Add(meterHeightBox);
 			//
@@ -269,13 +269,13 @@ namespace UnitConvert {
 			lbWeightBox.Name = "lbWeight";
 			lbWeightBox.ForeColor = comGraphics.textColor;
 			lbWeightBox.BackColor = comGraphics.panelColor;
-			lbWeightBox.Location = new Point(0x40, 0x6b);
-			lbWeightBox.Size = new Size(0x47, 0x17);
+			lbWeightBox.Location = new Point(64, 107);
+			lbWeightBox.Size = new Size(71, 23);
 			lbWeightBox.BorderStyle = BorderStyle.None;
 			lbWeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.convertBut_ButtonPressEvent);
 			lbWeightBox.TextChanged += new EventHandler(this.lbWeightBox_TextChanged);
 			lbWeightBox.Leave += new EventHandler(this.textbox_Leave);
-			lbWeightBox.TabIndex = 0x73;
+			lbWeightBox.TabIndex = 115;
 			lbWeightBox.TabStop = true;
 			this.Controls.Add(lbWeightBox);
 			//
@@ -285,13 +285,13 @@ namespace UnitConvert {
 			kgWeightBox.Name = "kgWeight";
 			kgWeightBox.ForeColor = comGraphics.textColor;
 			kgWeightBox.BackColor = comGraphics.panelColor;
-			kgWeightBox.Location = new Point(0xcb, 0x6b);
-			kgWeightBox.Size = new Size(0x47, 0x17);
+			kgWeightBox.Location = new Point(203, 107);
+			kgWeightBox.Size = new Size(71, 23);
 			kgWeightBox.BorderStyle = BorderStyle.None;
 			kgWeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.convertBut_ButtonPressEvent);
 			kgWeightBox.TextChanged += new EventHandler(this.kgWeightBox_TextChanged);
 			kgWeightBox.Leave += new EventHandler(this.textbox_Leave);
-			kgWeightBox.TabIndex = 0x74;
+			kgWeightBox.TabIndex = 116;
 			kgWeightBox.TabStop = true;
 			this.Controls.Add(kgWeightBox);
 			//*********
@@ -363,7 +363,7 @@ namespace UnitConvert {
 		}
 
 		private void timer_Tick(object sender, EventArgs e) {
-			if(--countDown < 0x00) {
+			if(--countDown < 0) {
 				timer.Stop();
 				timer.Enabled = false;
 				handleChanges();
@@ -390,7 +390,7 @@ namespace UnitConvert {
 			// Each edit resets the countdown, so only a pause after the last keystroke triggers
 			// the update.
 			if(timer.Enabled) timer.Stop();
-			countDown = 0x04;
+			countDown = 4;
 			timer.Enabled = true;
 			timer.Start();
 		}
@@ -407,14 +407,14 @@ namespace UnitConvert {
 				// inches. NumericUpDown throws if a value falls outside its Minimum..Maximum,
 				// which the designer leaves at the default 0 to 100.
 				int inches = (int)(bmi.HeightInches);
-				numericUpDown1.Value = inches / 0x0c;
-				numericUpDown2.Value = inches % 0x0c;
+				numericUpDown1.Value = inches / 12;
+				numericUpDown2.Value = inches % 12;
 				metersChanged = false;
 			}
 			if(feetChanged) {
 				isChanged = true;
 				programicChange = true;
-				bmi.HeightInches = (float)(0x0c * numericUpDown1.Value) + (float)numericUpDown2.Value;
+				bmi.HeightInches = (float)(12 * numericUpDown1.Value) + (float)numericUpDown2.Value;
 				// "F" gives two decimals in the current culture, so 1.8 becomes "1.80".
 				meterHeightBox.Text = bmi.HeightMeters.ToString("F");
 				feetChanged = false;

@@ -57,17 +57,17 @@ namespace UnitConvert {
 
 		/// <summary>
 		/// Buttons are placed left to right, each starting where the previous one ends. The panels
-		/// sit 0x18 (24) pixels below the button row, at ctlY.
+		/// sit 24 pixels below the button row, at ctlY.
 		/// </summary>
 		public TabCtl(Form1.EscapePressedHandler ehdlr) {
-			int butx = 0x01;
+			int butx = 1;
 			InitializeComponent();
 			SetStyle(ControlStyles.UserPaint, true);
 			SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 			SetStyle(ControlStyles.DoubleBuffer, true);
 			escHandler = ehdlr;
-			butY = 0x00;
-			ctlY = butY + 0x18;
+			butY = 0;
+			ctlY = butY + 24;
 			but1 = new TabCtlBut("Weight");
 			but2 = new TabCtlBut("Distance");
 			but3 = new TabCtlBut("Temperature");
@@ -83,7 +83,7 @@ namespace UnitConvert {
 			//	but1
 			//
 			but1.Location = new Point(butx, butY);
-			but1.TabIndex = 0x65;
+			but1.TabIndex = 101;
 			but1.Click += new EventHandler(but1_Click);
 			Controls.Add(but1);
 			butx += but1.Size.Width;
@@ -91,7 +91,7 @@ namespace UnitConvert {
 			//	but 2
 			//
 			but2.Location = new Point(butx, butY);
-			but2.TabIndex = 0x66;
+			but2.TabIndex = 102;
 			but2.Click += new EventHandler(but2_Click);
 			Controls.Add(but2);
 			butx += but2.Size.Width;
@@ -99,7 +99,7 @@ namespace UnitConvert {
 			//	but 3
 			//
 			but3.Location = new Point(butx, butY);
-			but3.TabIndex = 0x67;
+			but3.TabIndex = 103;
 			but3.Click += new EventHandler(but3_Click);
 			Controls.Add(but3);
 			butx += but3.Size.Width;
@@ -107,7 +107,7 @@ namespace UnitConvert {
 			//	but 4
 			//
 			but4.Location = new Point(butx, butY);
-			but4.TabIndex = 0x68;
+			but4.TabIndex = 104;
 			but4.Click += new EventHandler(but4_Click);
 			Controls.Add(but4);
 			butx += but4.Size.Width;
@@ -115,7 +115,7 @@ namespace UnitConvert {
 			//	but 5
 			//
 			but5.Location = new Point(butx, butY);
-			but5.TabIndex = 0x69;
+			but5.TabIndex = 105;
 			but5.Click += new EventHandler(but5_Click);
 			Controls.Add(but5);
 			butx += but5.Size.Width;
@@ -123,7 +123,7 @@ namespace UnitConvert {
 			//	but 6
 			//
 			but6.Location = new Point(butx, butY);
-			but6.TabIndex = 0x6a;
+			but6.TabIndex = 106;
 			but6.Click += new EventHandler(but6_Click);
 			Controls.Add(but6);
 			butx += but6.Size.Width;
@@ -131,26 +131,26 @@ namespace UnitConvert {
 			//	but 7
 			//
 			but7.Location = new Point(butx, butY);
-			but7.TabIndex = 0x6b;
+			but7.TabIndex = 107;
 			but7.Click += new EventHandler(but7_Click);
 			Controls.Add(but7);
 			//
 			//	about
 			//
-			about.Location = new Point(0x00, ctlY);
-			about.TabIndex = 0x6b;
+			about.Location = new Point(0, ctlY);
+			about.TabIndex = 107;
 			Controls.Add(about);
 			//
 			// convert ctl
 			//
-			convert.Location = new Point(0x00, ctlY);
-			convert.TabIndex = 0x00;
+			convert.Location = new Point(0, ctlY);
+			convert.TabIndex = 0;
 			Controls.Add(convert);
 			//
 			// bmi ctl
 			//
 			bmiCtl.Location = new System.Drawing.Point(0, ctlY);
-			bmiCtl.tabIndex = 0x00;
+			bmiCtl.tabIndex = 0;
 			Controls.Add(bmiCtl);
 			//
 			// Win globals
@@ -167,12 +167,12 @@ namespace UnitConvert {
 			convert.Hide();
 			about.Hide();
 			bmiCtl.Hide();
-			selectTab(0x00);
+			selectTab(0);
 		}
 
 		// *******************  Event Handlers  *******************
 		private void TabCtl_Resize(object sender, EventArgs e) {
-			int butx = 0x01;
+			int butx = 1;
 			convert.Size = new Size(this.Size.Width, this.Size.Height - ctlY);
 			about.Size = new Size(this.Size.Width, this.Size.Height - ctlY);
 			bmiCtl.Size = new System.Drawing.Size(this.Size.Width, this.Size.Height - ctlY);
@@ -197,31 +197,31 @@ namespace UnitConvert {
 		/// Button N selects tab N-1.
 		/// </summary>
 		private void but7_Click(object sender, EventArgs e) {
-			selectTab(0x06);
+			selectTab(6);
 		}
 
 		private void but6_Click(object sender, EventArgs e) {
-			selectTab(0x05);
+			selectTab(5);
 		}
 
 		private void but5_Click(object sender, EventArgs e) {
-			selectTab(0x04);
+			selectTab(4);
 		}
 
 		private void but4_Click(object sender, EventArgs e) {
-			selectTab(0x03);
+			selectTab(3);
 		}
 
 		private void but3_Click(object sender, EventArgs e) {
-			selectTab(0x02);
+			selectTab(2);
 		}
 
 		private void but2_Click(object sender, EventArgs e) {
-			selectTab(0x01);
+			selectTab(1);
 		}
 
 		private void but1_Click(object sender, EventArgs e) {
-			selectTab(0x00);
+			selectTab(0);
 		}
 
 		// ********************* private member functions  ***********************
@@ -234,32 +234,32 @@ namespace UnitConvert {
 			// A tabSel of -1, or any value outside 0 to 6, matches no case, so nothing is hidden.
 			// The new value is still stored below.
 			switch(tabSel) {
-			case 0x00:
-			case 0x01:
-			case 0x02:
-			case 0x03:
-			case 0x04:
+			case 0:
+			case 1:
+			case 2:
+			case 3:
+			case 4:
 				convert.Hide();
 				break;
-			case 0x05:
+			case 5:
 				bmiCtl.Hide();
 				break;
-			case 0x06:
+			case 6:
 				about.Hide();
 				break;
 			}
 			switch(newsel) {
-			case 0x00:
-			case 0x01:
-			case 0x02:
-			case 0x03:
-			case 0x04:
+			case 0:
+			case 1:
+			case 2:
+			case 3:
+			case 4:
 				convert.Show();
 				break;
-			case 0x05:
+			case 5:
 				bmiCtl.Show();
 				break;
-			case 0x06:
+			case 6:
 				about.Show();
 				break;
 			}
@@ -270,7 +270,7 @@ namespace UnitConvert {
 			// This is set for every tab, BMI and About included, before the switch.
 			convert.tabIndex = tabsel;
 			switch(tabsel) {
-			case 0x00:
+			case 0:
 				but1.setSelected(true);
 				but2.setSelected(false);
 				but3.setSelected(false);
@@ -281,11 +281,11 @@ namespace UnitConvert {
 				// The panel is switched first, and only then is the converter loaded with the new
 				// tab's labels and input mode.
 				hideShowWindow(tabsel);
-				convert.setFromLabels(weight.typeNames, 0x0f);
-				convert.setToLabels(weight.typeNames, 0x07);
+				convert.setFromLabels(weight.typeNames, 15);
+				convert.setToLabels(weight.typeNames, 7);
 				convert.setInputNumeric();
 				break;
-			case 0x01:
+			case 1:
 				but1.setSelected(false);
 				but2.setSelected(true);
 				but3.setSelected(false);
@@ -298,7 +298,7 @@ namespace UnitConvert {
 				convert.setToLabels(distance.typeNames, 6);
 				convert.setInputNumeric();
 				break;
-			case 0x02:
+			case 2:
 				but1.setSelected(false);
 				but2.setSelected(false);
 				but3.setSelected(true);
@@ -307,11 +307,11 @@ namespace UnitConvert {
 				but6.setSelected(false);
 				but7.setSelected(false);
 				hideShowWindow(tabsel);
-				convert.setFromLabels(temperature.typeNames, 0x01);
-				convert.setToLabels(temperature.typeNames, 0x00);
+				convert.setFromLabels(temperature.typeNames, 1);
+				convert.setToLabels(temperature.typeNames, 0);
 				convert.setInputNumeric();
 				break;
-			case 0x03:
+			case 3:
 				but1.setSelected(false);
 				but2.setSelected(false);
 				but3.setSelected(false);
@@ -320,11 +320,11 @@ namespace UnitConvert {
 				but6.setSelected(false);
 				but7.setSelected(false);
 				hideShowWindow(tabsel);
-				convert.setFromLabels(volume.typeNames, 0x1c);
-				convert.setToLabels(volume.typeNames, 0x21);
+				convert.setFromLabels(volume.typeNames, 28);
+				convert.setToLabels(volume.typeNames, 33);
 				convert.setInputNumeric();
 				break;
-			case 0x04:
+			case 4:
 				but1.setSelected(false);
 				but2.setSelected(false);
 				but3.setSelected(false);
@@ -333,13 +333,13 @@ namespace UnitConvert {
 				but6.setSelected(false);
 				but7.setSelected(false);
 				hideShowWindow(tabsel);
-				convert.setFromLabels(roman.typeNames, 0x01);
-				convert.setToLabels(roman.typeNames, 0x00);
+				convert.setFromLabels(roman.typeNames, 1);
+				convert.setToLabels(roman.typeNames, 0);
 				// Roman numerals are letters, so only this tab puts the converter into
 				// alphanumeric input.
 				convert.setInputAlphanumeric();
 				break;
-			case 0x05:
+			case 5:
 				but1.setSelected(false);
 				but2.setSelected(false);
 				but3.setSelected(false);
@@ -351,7 +351,7 @@ namespace UnitConvert {
 				// Only the BMI tab moves focus into its own panel.
 				bmiCtl.setInitFocus();
 				break;
-			case 0x06:
+			case 6:
 				but1.setSelected(false);
 				but2.setSelected(false);
 				but3.setSelected(false);

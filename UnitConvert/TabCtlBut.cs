@@ -15,7 +15,7 @@ namespace UnitConvert {
 		public TabCtlBut(string text) {
 			comGraphics = new jVideolistGraphics();
 			this.Text = text;
-			this.Size = new Size(0x42, 0x18);
+			this.Size = new Size(66, 24);
 			this.FlatStyle = FlatStyle.Flat;
 			this.FlatAppearance.BorderColor = comGraphics.spaceColor;
 			comGraphics.minPointSize = 6.0f;
