@@ -82,7 +82,7 @@ namespace DalsaNor {
                 }
             } catch (Exception e) {
                 // Values parsed before the exception stay in the fields.
-                error = e.Message.ToString();
+                error = e.Message;
                 bOk = false;
             } finally {
                 if (sr != null)
@@ -123,7 +123,7 @@ namespace DalsaNor {
                 sw.WriteLine("windowmax=" + rStates);
                 bOk = true;
             } catch (Exception e) {
-                error = e.Message.ToString();
+                error = e.Message;
                 bOk = false;
             } finally {
                 if (sw != null)

@@ -131,7 +131,7 @@ namespace DalsaNor
             try {
                 ss = unicodeConverter.GetString(valueBytes);
             } catch (Exception e) {
-                error = e.Message.ToString();
+                error = e.Message;
                 ss = "";
             }
 
@@ -224,7 +224,7 @@ namespace DalsaNor
         private void jComTextbox_Resize(object sender, EventArgs e) {
             // Offsets the label for boxes taller than 18 pixels. A 24-pixel box gives ofs 3 and a
             // label of width-4 by 21 at (4, 3); boxes of 18 pixels or less get ofs 0.
-            int ofs = (this.Size.Height > 18) ? (int)(this.Size.Height - 18) / 2 : 0;
+            int ofs = (this.Size.Height > 18) ? (this.Size.Height - 18) / 2 : 0;
             preview.Size = new Size(this.Size.Width - 4, this.Size.Height - ofs);
             preview.Location = new Point(4, ofs);
         }
@@ -330,7 +330,7 @@ namespace DalsaNor
         protected void createLabel() {
             // Uses the same offset rule as jComTextbox_Resize, applied to the size at construction
             // time.
-            int ofs = (this.Size.Height > 18) ? (int)(this.Size.Height - 18) / 2 : 0;
+            int ofs = (this.Size.Height > 18) ? (this.Size.Height - 18) / 2 : 0;
 
             comGraphics = new jVideolistGraphics();
             // Limits the helper's font to 8 to 9 points and sizes it for a sample string in a

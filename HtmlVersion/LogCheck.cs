@@ -83,7 +83,7 @@ namespace HtmlVersion {
 			DateTime today = DateTime.Today;
 			// Counted from midnight today: a check 3 days ago at noon gives 2.5 days, truncated to
 			// 2, which is below an interval of 7, so no check is due.
-			difdat = (TimeSpan)(today.Subtract(checkDate));
+			difdat = today.Subtract(checkDate);
 			if ((int)difdat.TotalDays < this.checkInterval) {
 				return false;
 			} else {

@@ -61,7 +61,7 @@ namespace HtmlVersion {
 			DateTime today = DateTime.Today;
 			// Measured from midnight today, so a run at 18:00 yesterday is 0.25 days old and
 			// truncates to 0.
-			TimeSpan difdat = (TimeSpan)(today.Subtract(checkDate));
+			TimeSpan difdat = today.Subtract(checkDate);
 			return (int)difdat.TotalDays;
 		}
 	}

@@ -149,7 +149,7 @@ namespace UnitConvert
 			}
 			catch(System.Exception e)
 			{
-				this.error = e.Message.ToString();
+				this.error = e.Message;
 				success = false;
 			}
 			finally
@@ -202,7 +202,7 @@ namespace UnitConvert
 			}
 			catch (System.Exception e)
 			{
-				this.error = e.Message.ToString();
+				this.error = e.Message;
 				success = false;
 			}
 			finally

@@ -195,7 +195,7 @@ namespace UnitConvert
 				else {
 					// BMI is kilograms divided by meters squared, so 70 kg at 1.75 m gives 70 /
 					// 3.0625, about 22.9.
-					BMIValue = (float) (((float)baseWeight) / (baseHeight*baseHeight));
+					BMIValue = baseWeight / (baseHeight*baseHeight);
 				} 
 
 				fSuccess = true;

@@ -319,7 +319,7 @@ namespace UnitConvert
       }
       catch (System.Exception excep)
       {
-        ex = excep.Message.ToString();
+        ex = excep.Message;
         if (! noFailMessage) MessageBox.Show("Failure interpreting conversion quantity\r" + ex, "Error");
       }
       return(retval);
@@ -468,9 +468,9 @@ namespace UnitConvert
     {
       // Return or Escape while the list is open only closes it. A second press converts or runs
       // the escape handler.
-      if (((ComboBox)((jComComboBox)sender)).DroppedDown)
+      if (((ComboBox)sender).DroppedDown)
       {
-        ((ComboBox)((jComComboBox)sender)).DroppedDown = false;
+        ((ComboBox)sender).DroppedDown = false;
       }
       else
       {

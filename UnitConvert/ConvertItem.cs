@@ -45,7 +45,7 @@ namespace UnitConvert
 		public virtual string label()
 		{
 			if (isInRange(type))
-				return typeNames[(int)type - (int)rangeMin];
+				return typeNames[type - rangeMin];
 			return typeNames[typeNames.Length - 1];
 		}
 

@@ -44,8 +44,8 @@ namespace UnitConvert
 		/// List position 0 maps to Centimeter and 10 to Yard; anything else is ValueUndef.
 		/// </summary>
 		public override ValueType integerToValueType(int indx) {
-			ValueType retVal = (ValueType) (indx + (int) ValueType.Centimeter);
-			if(((int) retVal < (int) ValueType.Centimeter) || ((int) retVal > (int) ValueType.Yard)) {
+			ValueType retVal = ValueType.Centimeter + indx;
+			if((retVal < ValueType.Centimeter) || (retVal > ValueType.Yard)) {
 				retVal = ValueType.ValueUndef;
 			}
 			return retVal;

@@ -76,8 +76,8 @@ namespace UnitConvert
 
 			// everything outside of the defined range of Temperature ValueTypes
 			// is put back to undefined.
-			ValueType retVal = (ValueType) (indx + (int) ValueType.Celsius);
-			if(((int) retVal < (int) ValueType.Celsius) || ((int) retVal > (int) ValueType.Kelvin)) {
+			ValueType retVal = ValueType.Celsius + indx;
+			if((retVal < ValueType.Celsius) || (retVal > ValueType.Kelvin)) {
 				retVal = ValueType.ValueUndef;
 			}
 

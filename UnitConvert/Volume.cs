@@ -860,7 +860,7 @@ namespace UnitConvert
 			// "Centiliter".
 			if( ( type >= ValueType.Acre_foot ) && ( type <= ValueType.Dekaliter ) )
 			{
-				retstring = typeNames[ ((int)type) - ((int)ValueType.Acre_foot) ];
+				retstring = typeNames[ type - ValueType.Acre_foot ];
 			}
 			else
 			{

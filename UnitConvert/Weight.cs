@@ -44,8 +44,8 @@ namespace UnitConvert
 		/// List position 0 maps to Centigram and 19 to Tonne; anything else is ValueUndef.
 		/// </summary>
 		public override ValueType integerToValueType(int indx) {
-			ValueType retVal = (ValueType) (indx + (int) ValueType.Centigram);
-			if(((int) retVal < (int) ValueType.Centigram) || ((int) retVal > (int) ValueType.Tonne)) {
+			ValueType retVal = ValueType.Centigram + indx;
+			if((retVal < ValueType.Centigram) || (retVal > ValueType.Tonne)) {
 				retVal = ValueType.ValueUndef;
 			}
 			return retVal;
