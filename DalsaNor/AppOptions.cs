@@ -49,7 +49,7 @@ namespace DalsaNor {
         public bool readOptions() {
             StreamReader sr = null;
             bool bOk = false;
-            int ixcolon;
+            int ixequals;
             string line;
             string key = "";
             string arg = "";
@@ -70,10 +70,10 @@ namespace DalsaNor {
                         // Splits at the first '='. A line with no '=', or with '=' at index 0, is
                         // ignored. For "size=(800,600)" the key is "size" and arg is "(800,600)";
                         // "splitdist=" gives an empty arg.
-                        if ((ixcolon = line.IndexOf("=")) > 0) {
-                            key = line.Substring(0, ixcolon);
-                            if ((ixcolon + 1) < line.Length)
-                                arg = line.Substring((ixcolon + 1), (line.Length - (ixcolon + 1)));
+                        if ((ixequals = line.IndexOf("=")) > 0) {
+                            key = line.Substring(0, ixequals);
+                            if ((ixequals + 1) < line.Length)
+                                arg = line.Substring((ixequals + 1), (line.Length - (ixequals + 1)));
                             else
                                 arg = "";
                             parseArg(key, arg);

@@ -320,26 +320,26 @@ namespace UnitConvert
 			/// <param name="result">Must be initialized, minimum length is 2, (p,q)</param>
 			private void parseDoubleInteger(string arg, int[] result)
 		{
-			// The comma's index is kept in bracketRight, so "(800,600)" gives the comma at 4, the
-			// first number from index 1 to 4, and the second from 5 up to the ")".
-			int bracketRight = arg.Length > 0 ? arg.IndexOf(",") : -1;
+			// "(800,600)" gives the comma at 4, the first number from index 1 to 4, and the second
+			// from 5 up to the ")".
+			int comma = arg.Length > 0 ? arg.IndexOf(",") : -1;
 			int bracketLeft = arg.Length > 0 ? arg.IndexOf("(") : 0;
 			int number1 = 0, number2 = 0;
 
 			// The comma must be past index 1, so input with no comma or a comma too early leaves
 			// both numbers at 0.
-			if (bracketRight > 1)
+			if (comma > 1)
 			{
 				if ((bracketLeft += 1) < arg.Length)
 				{
-					if (bracketRight == 0) { number1 = 0; }
-					else { number1 = getInteger(arg.Substring(bracketLeft, (bracketRight - bracketLeft))); }
-					if ((bracketRight += 1) < arg.Length)
+					if (comma == 0) { number1 = 0; }
+					else { number1 = getInteger(arg.Substring(bracketLeft, (comma - bracketLeft))); }
+					if ((comma += 1) < arg.Length)
 					{
-						if ((bracketLeft = arg.IndexOf(")", bracketRight)) > 0)
+						if ((bracketLeft = arg.IndexOf(")", comma)) > 0)
 						{
-							number2 = getInteger(arg.Substring(bracketRight,
-													(bracketLeft - bracketRight)));
+							number2 = getInteger(arg.Substring(comma,
+													(bracketLeft - comma)));
 						}
 					}
 				}

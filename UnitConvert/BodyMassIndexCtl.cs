@@ -256,7 +256,7 @@ namespace UnitConvert {
 			meterHeightBox.Location = new Point(203, 46);
 			meterHeightBox.Size = new Size(71, 23);
 			meterHeightBox.BorderStyle = BorderStyle.None;
-			meterHeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.convertBut_ButtonPressEvent);
+			meterHeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.textbox_EscapeEvent);
 			meterHeightBox.TextChanged += new EventHandler(this.meterHeightBox_TextChanged);
 			meterHeightBox.Leave += new EventHandler(this.textbox_Leave);
 			meterHeightBox.TabIndex = 114;
@@ -272,7 +272,7 @@ namespace UnitConvert {
 			lbWeightBox.Location = new Point(64, 107);
 			lbWeightBox.Size = new Size(71, 23);
 			lbWeightBox.BorderStyle = BorderStyle.None;
-			lbWeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.convertBut_ButtonPressEvent);
+			lbWeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.textbox_EscapeEvent);
 			lbWeightBox.TextChanged += new EventHandler(this.lbWeightBox_TextChanged);
 			lbWeightBox.Leave += new EventHandler(this.textbox_Leave);
 			lbWeightBox.TabIndex = 115;
@@ -288,7 +288,7 @@ namespace UnitConvert {
 			kgWeightBox.Location = new Point(203, 107);
 			kgWeightBox.Size = new Size(71, 23);
 			kgWeightBox.BorderStyle = BorderStyle.None;
-			kgWeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.convertBut_ButtonPressEvent);
+			kgWeightBox.EscapeEvent += new jComTextbox.EscapeEventHandler(this.textbox_EscapeEvent);
 			kgWeightBox.TextChanged += new EventHandler(this.kgWeightBox_TextChanged);
 			kgWeightBox.Leave += new EventHandler(this.textbox_Leave);
 			kgWeightBox.TabIndex = 116;
@@ -317,7 +317,7 @@ namespace UnitConvert {
 		}
 
 		// ************** User Events *****************
-		private void convertBut_ButtonPressEvent(object sender, ButtonPressEventArgs e) {
+		private void textbox_EscapeEvent(object sender, ButtonPressEventArgs e) {
 			// Any press not flagged as Return goes to the form's escape handler.
 			if(!e.isReturn) {
 				escHandler();

@@ -535,7 +535,7 @@ namespace UnitConvert
 		{
 			double sum = 0;
 			double[] numArray = new double[sval.Length];
-			char[] enumArray = sval.ToUpper().ToCharArray(); ;
+			char[] enumArray = sval.ToUpper().ToCharArray();
 			int sizeOfArray = sval.Length;
 
 			note = "";

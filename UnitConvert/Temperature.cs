@@ -14,7 +14,7 @@ namespace UnitConvert
 			setType(indx);
 			setNames();
 			if(isInRange(indx)) {
-				baseValue     = convertToType(w.baseValue, ValueType.Meter );
+				baseValue     = convertToType(w.baseValue, ValueType.Celsius );
 			} else {
 				throw new ArgumentOutOfRangeException("indx", indx, "ValueType out-of-range for Temperature class");
 			}
