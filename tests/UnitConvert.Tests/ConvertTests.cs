@@ -72,7 +72,7 @@ public class ConvertTests
     [Test]
     public void LastListPositionAsDefaultIsSkipped()
     {
-        var convert = (ConvertCtl)window.Panel<ConvertCtl>();
+        var convert = window.Panel<ConvertCtl>();
         string[] names = new Temperature().typeNames;
         convert.setFromLabels(names, names.Length - 1);
         convert.setToLabels(names, names.Length - 1);

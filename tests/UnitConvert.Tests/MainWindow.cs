@@ -21,7 +21,7 @@ class MainWindow
         return (T)form.Controls.Find(name, true).Single();
     }
 
-    public Control Panel<T>() where T : Control
+    public T Panel<T>() where T : Control
     {
         return form.Controls[0].Controls.OfType<T>().Single();
     }
